@@ -13,9 +13,8 @@ namespace Bravitor.Uilitity.Extensions
         /// <returns></returns>
         public static DateTime ToCstTime(this DateTime time)
         {
-            // The receiver is never read. The result is the current instant in Asia/Shanghai, as a
-            // DateTime of Unspecified kind.
-            var instant = SystemClock.Instance.GetCurrentInstant();
+            // The instant of time (taken as UTC) in Asia/Shanghai, as a DateTime of Unspecified kind.
+            var instant = Instant.FromDateTimeUtc(time.ToUniversalTime());
             var beijingTimeZone = DateTimeZoneProviders.Tzdb["Asia/Shanghai"];
             return instant.InZone(beijingTimeZone).ToDateTimeUnspecified();
         }
@@ -29,8 +28,8 @@ namespace Bravitor.Uilitity.Extensions
 
         public static string GetEnglishTimeWithOrdinal(this DateTime date)
         {
-            // "h:tt" gives only the hour and AM/PM, so 14:30 becomes "2:PM".
-            return date.ToString("h:tt", CultureInfo.InvariantCulture);
+            // "h:mm tt" gives the hour, the minutes and AM/PM, so 14:30 becomes "2:30 PM".
+            return date.ToString("h:mm tt", CultureInfo.InvariantCulture);
         }
     }
 }
