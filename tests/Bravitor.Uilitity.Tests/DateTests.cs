@@ -41,6 +41,7 @@ public class DateTests
         Assert.Equal(utc.ToLocalTime(), 1704067200L.StampToDateTime());
         Assert.Equal(utc.ToLocalTime(), 1704067200000L.StampToDateTime(true));
         Assert.Equal(utc.ToLocalTime(), "2024-01-01 00:00:00".UtcToLocalTime());
+        Assert.Equal(utc.ToLocalTime(), "2024-01-01T08:00:00+08:00".UtcToLocalTime());
         Assert.Equal(new DateTime(2024, 1, 1, 8, 0, 0), utc.ToCstTime());
         Assert.Equal(new DateTime(2024, 1, 1, 8, 0, 0), utc.ToLocalTime().ToCstTime());
     }

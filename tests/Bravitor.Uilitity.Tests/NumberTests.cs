@@ -20,7 +20,7 @@ public class NumberTests
     [Fact]
     public void ConvertsYuanAndFen()
     {
-        Assert.Equal("1230.0", 12.3m.YuanToFen());
+        Assert.Equal("1230", 12.3m.YuanToFen());
         Assert.Equal(1230, 12.3m.YuanToFenInt());
         Assert.Equal(12, 0.125m.YuanToFenInt());
         Assert.Equal("123.45", "12345".FenToYuan());
@@ -48,6 +48,7 @@ public class NumberTests
     public void TryConversionsFallBackAndPlainOnesThrow()
     {
         Assert.Equal(-1, "1,000".TryToInt32(-1));
+        Assert.Equal(-1, 3000000000m.ToInt32(-1));
         Assert.Equal(-1L, "".TryToInt64(-1));
         Assert.Equal(2m, "abc".TryToDecimal(2m));
         Assert.Equal(2f, "abc".TryToFloat(2f));

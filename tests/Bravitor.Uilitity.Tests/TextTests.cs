@@ -29,6 +29,7 @@ public class TextTests
         Assert.Equal("\\u4e2d\\u0061", "中a".ToUnicode());
         Assert.Equal("中a", "\\u4e2d\\u0061".ToGB2312());
         Assert.Equal("中", "x\\u4E2Dy".ToGB2312());
+        Assert.Equal("😀", "😀".ToUnicode().ToGB2312());
         Assert.Throws<FormatException>(() => "\\uzz2d".ToGB2312());
     }
 

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Bravitor.Uilitity.Extensions.Converts;
 
 /// <summary>
@@ -72,9 +74,8 @@ public static class DateTimeConvertExtension
     /// <param name="time">UTC时间</param>
     public static DateTime UtcToLocalTime(this string time)
     {
-        // The parsed value is forced to Utc kind regardless of any offset in the text, so
-        // ToLocalTime always shifts it by the local offset.
-        var utcTime = DateTime.SpecifyKind(Convert.ToDateTime(time), DateTimeKind.Utc);
+        // Text without a zone is taken as UTC; a zone marker or offset in the text is honoured.
+        var utcTime = DateTime.Parse(time, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
         // 返回转换成当地时间
         DateTime lt = utcTime.ToLocalTime();
         return lt;

@@ -43,7 +43,8 @@ public static class GB2312UnicodeConverter
             bts[0] = (byte)int.Parse(ma.Groups[2].Value, System.Globalization.NumberStyles.HexNumber);
             bts[1] = (byte)int.Parse(ma.Groups[1].Value, System.Globalization.NumberStyles.HexNumber);
 
-            s += System.Text.Encoding.Unicode.GetString(bts);
+            // Appended as a char, so the two halves of a surrogate pair join again.
+            s += (char)(bts[1] << 8 | bts[0]);
         }
 
         return s;

@@ -69,10 +69,7 @@ public static  class StringConvertExtension
         }
     }
 
-    /// <summary>
-    /// defaultValue is a float widened to double.
-    /// </summary>
-    public static double TryToDouble(this string str, float defaultValue = 0)
+    public static double TryToDouble(this string str, double defaultValue = 0)
     {
         if (double.TryParse(str, out double value))
         {
