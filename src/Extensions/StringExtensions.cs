@@ -202,13 +202,13 @@ namespace Bravitor.Uilitity.Extensions
             {
                 return string.Empty;
             }
-            using (var originSteam = new MemoryStream(Encoding.UTF8.GetBytes(text)))
+            using (var originStream = new MemoryStream(Encoding.UTF8.GetBytes(text)))
             {
                 using (var bz2Stream = new MemoryStream())
                 {
                     // true closes both streams; ToArray still works on a closed MemoryStream.
                     // Level 5 is the BZip2 block size, in 100 KB units.
-                    BZip2.Compress(originSteam, bz2Stream, true, 5);
+                    BZip2.Compress(originStream, bz2Stream, true, 5);
                     // Base64 keeps the binary output storable as text.
                     return Convert.ToBase64String(bz2Stream.ToArray());
                 }
@@ -226,13 +226,13 @@ namespace Bravitor.Uilitity.Extensions
             {
                 return string.Empty;
             }
-            using (var originSteam = new MemoryStream(Convert.FromBase64String(zipText)))
+            using (var originStream = new MemoryStream(Convert.FromBase64String(zipText)))
             {
                 using (var bz2Stream = new MemoryStream())
                 {
                     // Input must be Base64 of BZip2 data as BZipCompress makes it. Otherwise
                     // Base64 decoding or decompression throws.
-                    BZip2.Decompress(originSteam, bz2Stream, false);
+                    BZip2.Decompress(originStream, bz2Stream, false);
                     return Encoding.UTF8.GetString(bz2Stream.ToArray());
                 }
             }
@@ -286,8 +286,8 @@ namespace Bravitor.Uilitity.Extensions
         {
             // "12345" becomes "123.45" and "150" becomes "1.5". Parsing and output both use the
             // current culture.
-            decimal feng = Convert.ToDecimal(fen);
-            return (feng / 100).ToString();
+            decimal fenAmount = Convert.ToDecimal(fen);
+            return (fenAmount / 100).ToString();
         }
 
         /// <summary>

@@ -19,10 +19,10 @@ namespace Bravitor.Uilitity.Helper
             for (int j = 0; j < threadCount; j++)
             {
                 //分配的任务，每个线程遍历不同的区间，分段索引
-                var hotelList = tasks.Skip(j * eachcount).Take(eachcount).ToList();
-                // hotelList is declared inside the loop, so each thread's lambda captures its own
+                var threadTasks = tasks.Skip(j * eachcount).Take(eachcount).ToList();
+                // threadTasks is declared inside the loop, so each thread's lambda captures its own
                 // slice.
-                threads[j] = new Thread(u => func.Invoke(hotelList));
+                threads[j] = new Thread(u => func.Invoke(threadTasks));
                 //线程执行
                 threads[j].IsBackground = true;
                 threads[j].Start();
