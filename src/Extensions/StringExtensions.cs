@@ -184,7 +184,7 @@ namespace Bravitor.Uilitity.Extensions
                 // (65).
                 if (c[i] == 12288)
                 {
-                    c[i] = (char)32;
+                    c[i] = ' ';
                     continue;
                 }
                 if (c[i] > 65280 && c[i] < 65375)

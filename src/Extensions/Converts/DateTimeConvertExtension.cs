@@ -77,8 +77,7 @@ public static class DateTimeConvertExtension
         // Text without a zone is taken as UTC; a zone marker or offset in the text is honoured.
         var utcTime = DateTime.Parse(time, null, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal);
         // 返回转换成当地时间
-        DateTime lt = utcTime.ToLocalTime();
-        return lt;
+        return utcTime.ToLocalTime();
     }
 
     /// <summary>

@@ -31,7 +31,6 @@ public static class DecimalConvertConventExtension
     {
         // Sub-fen digits are rounded half to even by ToInt32: 0.125 yuan gives 12 fen, 0.135 gives
         // 14. Amounts beyond the int range give ToInt32's default, 0.
-        decimal intfen = yuan*100;
-        return intfen.ToInt32();
+        return (yuan * 100).ToInt32();
     }
 }

@@ -108,8 +108,7 @@ public static  class StringConvertExtension
 
     public static DateTime ParseDateMinuteNoSplitToDateTime(this string date)
     {
-        var time = ParseExact(date, "yyyy-MM-dd HH:mm")!.Value;
-        return time;
+        return ParseExact(date, "yyyy-MM-dd HH:mm")!.Value;
     }
 
     public static string ParseDateMinuteNoSplitToString(this string date)
